@@ -180,9 +180,10 @@ public class GameScene
         }
         if (spots.Count > 0)
         {
-            for (int z = spots.Keys.Max(s => s.z); z >= spots.Keys.Min(s => s.z); z--)
+            int left = spots.Keys.Min(s => s.x), right = spots.Keys.Max(s => s.x);
+            for (int z = spots.Keys.Max(s => s.z), bottom = spots.Keys.Min(s => s.z); z >= bottom; z--)
             {
-                for (int x = spots.Keys.Min(s => s.x); x <= spots.Keys.Max(s => s.x); x++)
+                for (int x = left; x <= right; x++)
                 {
                     text.Append(spots.TryGetValue((x, z), out var seen) ? seen.letter : ' ');
                 }

@@ -123,7 +123,7 @@ public class BoardHelper
     /// </summary>
     public void getFreeGrid(GameboardHolder gameboardHolder)
     {
-        bool fourndIt = false;
+        bool foundIt = false;
         int boardSize = gameboardHolder.getBoardSize();
         for (int y = 0; y < boardSize; y++)
         {
@@ -134,13 +134,13 @@ public class BoardHelper
                     Debug.Log("Found it:" + (y + 1) + "." + (x + 1));
                     newXGrid = x;
                     newYGrid = y;
-                    fourndIt = true;
+                    foundIt = true;
                     // This break only leaves the inner loop, so the outer loop keeps scanning;
                     // with exactly one empty cell the result is still that cell.
                     break;
                 }
                 else
-                if (fourndIt)
+                if (foundIt)
                 {
                     break;
                 }

@@ -23,9 +23,8 @@ public class BoardHelper
             GameObject brickToMove = gameboardHolder.newGameBoard[y][x];
             Debug.Log("Found brickToMove:" + brickToMove.GetComponent<BrixController>().getbrickColor());
             brickToMove.GetComponent<BrixController>().ShowGridPos();
-            // World position uses the same offsets the board was drawn with at runtime (x - 2.5, z
-            // - 2), so a level with other offsets would place the brick off its cell.
-            brickToMove.transform.position = new Vector3(newXGrid - 2.5f, 0.8f, newYGrid - 2f);
+            // World position uses the same offsets the board was drawn with.
+            brickToMove.transform.position = new Vector3(newXGrid + gameboardHolder.getXOffset(), 0.8f, newYGrid + gameboardHolder.getZOffset());
             // The brick keeps its own grid coordinates; these must match its slot in newGameBoard,
             // or the next click passes the wrong cell.
             brickToMove.GetComponent<BrixController>().SetGridPos(newXGrid, newYGrid);
